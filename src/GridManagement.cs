@@ -79,12 +79,12 @@ public class GridManagement : MonoBehaviour
     }
 
     /// <summary>
-    /// Polls every 0.1 s until Desktop.root exists. Each wait starts a fresh coroutine and ends the
+    /// Polls every 0.1 s until 값.root exists. Each wait starts a fresh coroutine and ends the
     /// current one, so coroutines never nest while waiting.
     /// </summary>
     IEnumerator Update_Window()
     {
-        if (Desktop.root == null)
+        if (값.root == null)
         {
             yield return new WaitForSeconds(0.1f);
             StartCoroutine(Update_Window());
@@ -94,7 +94,7 @@ public class GridManagement : MonoBehaviour
         // adding duplicates.
         ClearIcons();
 
-        List<Desktop.Data> documentList = Desktop.각갉("/home/desktop");
+        List<값.갇> documentList = 값.각갉("/home/desktop");
 
         for (int i = 0; i < documentList.Count; i++)
         {
@@ -102,21 +102,21 @@ public class GridManagement : MonoBehaviour
             // entries in windows and three in text.
             switch (documentList[i].type_exe)
             {
-                case Desktop.Exe.None:
+                case 값.갆.None:
                     // Only .Txt files get an icon when the type is None; other plain files are
                     // skipped.
-                    if (documentList[i].type_file == Desktop.File.Txt)
+                    if (documentList[i].type_file == 값.갅.Txt)
                     {
                         grid.갨(4, windows[3], text[2], this, documentList[i].name);
                     }
                     break;
-                case Desktop.Exe.Terminal:
+                case 값.갆.Terminal:
                     grid.갨(1, windows[0], text[0], this, null);
                     break;
-                case Desktop.Exe.MiniGame:
+                case 값.갆.MiniGame:
                     grid.갨(2, windows[1], text[1], this, null);
                     break;
-                case Desktop.Exe.ErrorWindow:
+                case 값.갆.ErrorWindow:
                     grid.갨(3, windows[2], text[2], this, null);
                     break;
             }

@@ -38,6 +38,10 @@ public class Manager : MonoBehaviour
     [NotObfuscatedCauseAttribute("Because of your defined Method obfuscation settings.")]
     private void Start()
     {
+        // The desktop's file system is built once, when the desktop first starts, and lasts
+        // through scene loads like the other static state.
+        if (값.root == null)
+            값.갾();
         // Unity's == treats a destroyed object as null, so after a scene change the stale static
         // reference is replaced by the new Manager.
         if (Instance == null)
@@ -72,7 +76,7 @@ public class Manager : MonoBehaviour
         // Being the last sibling, the window draws over other UI and receives clicks first.
         txtWindow.transform.SetAsLastSibling();
         // Expects the text component two levels down, under the window's first child.
-        txtWindow.transform.GetChild(0).GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = TextFiles.Load(fileName);
+        txtWindow.transform.GetChild(0).GetChild(0).gameObject.GetComponent<TextMeshProUGUI>().text = 값.각갋(fileName);
     }
     [NotObfuscatedCauseAttribute("Because the method might be a gui method.")]
     public void start_Simulation()

@@ -49,7 +49,7 @@ public class TerminalManager : MonoBehaviour
 
         GameObject line = Instantiate(directoryLine, msgList.transform);
         line.transform.SetAsLastSibling();
-        line.GetComponentsInChildren<Text>()[0].text = DirectoryManager.GetCurrentPath() + ">";
+        line.GetComponentsInChildren<Text>()[0].text = 값.각갇() + ">";
         line.GetComponentsInChildren<Text>()[1].text = command;
         line.GetComponentsInChildren<Text>()[1].alignment = TextAnchor.MiddleCenter;
 
@@ -63,7 +63,7 @@ public class TerminalManager : MonoBehaviour
         userInputLine.transform.SetAsLastSibling();
         terminalInput.ActivateInputField();
         terminalInput.Select();
-        userInputLine.GetComponentsInChildren<Text>()[0].text = DirectoryManager.GetCurrentPath() + ">";
+        userInputLine.GetComponentsInChildren<Text>()[0].text = 값.각갇() + ">";
 
         Canvas.ForceUpdateCanvases();
         LayoutRebuilder.ForceRebuildLayoutImmediate(msgList.GetComponent<RectTransform>());
