@@ -213,9 +213,9 @@ public class MiniGameScene
     {
         var shown = new Dictionary<string, string>
         {
-            ["ground"] = $"scroll {ground.GetFloat("_VerticalPosition"):F4}, total {ground.GetFloat("_VerticalTotalPosition"):F4}, layer {groundRenderer.sortingLayerName} {groundRenderer.sortingOrder}",
+            ["ground"] = $"scroll {ground.GetFloat("_VerticalPosition"):F4}, across {ground.GetFloat("_HorizontalPosition"):F4}, total {ground.GetFloat("_VerticalTotalPosition"):F4}, layer {groundRenderer.sortingLayerName} {groundRenderer.sortingOrder}",
             ["parallax"] = $"scroll {parallax.GetFloat("_VerticalPosition"):F4}",
-            ["player"] = $"moving {playerAnimator.GetBool("PlayerMoving")}, last move {playerAnimator.GetFloat("LastMoveY")}",
+            ["player"] = $"moving {playerAnimator.GetBool("PlayerMoving")}, last move ({playerAnimator.GetFloat("LastMoveX")}, {playerAnimator.GetFloat("LastMoveY")})",
             ["camera"] = cameraFollow.transform.position.ToString(),
             ["birds"] = string.Join(" ", birds.Select(b => b.state ?? "-")),
             ["hearts"] = hearts.hearts.Count(h => h.activeSelf).ToString(),

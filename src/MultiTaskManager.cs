@@ -74,14 +74,17 @@ public class MultiTaskManager : MonoBehaviour
 
     public void focus_On_Task(GameObject task)
     {
-        for (int i = 0; i < open_windows.transform.childCount; i++)
+        int moved = 0;
+        for (int i = 0; i < open_windows.transform.childCount - moved; i++)
         {
             Transform child = open_windows.transform.GetChild(i);
             // Matching is by name, so every open window sharing the clicked button's name is moved
-            // to the front, in child order.
+            // to the front, in child order; the next window then takes index i.
             if (child.gameObject.name == task.name)
             {
                 child.SetAsLastSibling();
+                moved++;
+                i--;
             }
         }
     }

@@ -48,6 +48,19 @@ public class PlayerMovement2 : MonoBehaviour
         {
             movimento[0] = 0;
         }
+        if (Input.GetKey("d"))
+        {
+            movimento[1] = 1;
+        }
+        // Likewise "a" wins over "d".
+        if (Input.GetKey("a"))
+        {
+            movimento[1] = -1;
+        }
+        if (!Input.GetKey("d") && !Input.GetKey("a"))
+        {
+            movimento[1] = 0;
+        }
 
         // LastMove keeps the last non-zero direction, so the idle animation still faces the way
         // the player last moved.

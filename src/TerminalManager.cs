@@ -141,6 +141,8 @@ public class TerminalManager : MonoBehaviour
 
     public void ClearScreen()
     {
+        // Replies still being typed would write into the lines destroyed below.
+        StopAllCoroutines();
         Transform list = msgList.transform;
         for (int i = 0; i < list.childCount; i++)
         {

@@ -107,11 +107,15 @@ namespace UnityEngine
             return c;
         }
 
-        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        public T GetComponent<T>() => Alive().components.OfType<T>().FirstOrDefault();
+
+        // As in Unity, a destroyed object's components can no longer be reached.
+        GameObject Alive() => destroyed ? throw new ObjectDisposedException(name) : this;
 
         // Depth first, self included, skipping objects that are not active in the hierarchy.
         public T[] GetComponentsInChildren<T>()
         {
+            Alive();
             var found = new List<T>();
             Collect(this, found);
             return found.ToArray();
@@ -163,6 +167,8 @@ namespace UnityEngine
                 StandIn.coroutines.Add(co);
             return co;
         }
+
+        public void StopAllCoroutines() => StandIn.coroutines.RemoveAll(co => co.owner == this);
     }
 
     public sealed class Coroutine

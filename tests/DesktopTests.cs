@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using TMPro;
 using UnityEngine;
@@ -39,8 +40,12 @@ public class DesktopTests
         StandIn.RunFrames(1);
         Assert.Equal("", desktop.input.text);
 
+        // The reply being typed is cleared with the screen, and its typing stops without an error.
+        var errors = new StringWriter();
+        Console.SetError(errors);
         Play.Type("clear");
         Assert.Empty(desktop.TerminalLines());
+        Assert.Equal("", errors.ToString());
         Assert.False(StandIn.QuitCalled);
         Play.Type("shutdown");
         Assert.True(StandIn.QuitCalled);

@@ -7,7 +7,7 @@ using Xunit;
 public class MiniGameTests
 {
     [Fact]
-    public void WMovesUpSWinsOverWAndNoKeyStops()
+    public void WMovesUpSWinsOverWDAndAMoveSidewaysAndNoKeyStops()
     {
         MiniGameScene game = Play.MiniGame();
         StandIn.Hold("w");
@@ -25,12 +25,23 @@ public class MiniGameTests
         Assert.Equal(0.05f, game.ground.GetFloat("_VerticalTotalPosition"), 4);
         Assert.Equal(-1, game.playerAnimator.GetFloat("MoveY"));
 
+        StandIn.Hold("d");
+        StandIn.RunFrames(10);
+        Assert.Equal(0.3520446f, game.ground.GetFloat("_HorizontalPosition"), 4);
+        Assert.Equal(0.01f, game.ground.GetFloat("_HorizontalSpeed"));
+        Assert.Equal(1, game.playerAnimator.GetFloat("MoveX"));
+        StandIn.Hold("a");
+        StandIn.RunFrames(5);
+        Assert.Equal(0.3020446f, game.ground.GetFloat("_HorizontalPosition"), 4);
+        Assert.Equal(0.05f, game.ground.GetFloat("_VerticalTotalPosition"), 4);
+
         StandIn.Hold();
         StandIn.RunFrames(5);
         Assert.Equal(0.05f, game.ground.GetFloat("_VerticalTotalPosition"), 4);
         Assert.Equal(0, game.ground.GetFloat("_VerticalSpeed"));
         Assert.Equal(0, game.playerAnimator.GetFloat("MoveY"));
-        Assert.Equal(-1, game.playerAnimator.GetFloat("LastMoveY"));
+        Assert.Equal(0, game.playerAnimator.GetFloat("LastMoveY"));
+        Assert.Equal(-1, game.playerAnimator.GetFloat("LastMoveX"));
         Assert.False(game.playerAnimator.GetBool("PlayerMoving"));
     }
 
