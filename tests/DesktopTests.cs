@@ -41,9 +41,11 @@ public class DesktopTests
         Assert.Equal("", desktop.input.text);
 
         // The reply being typed is cleared with the screen, and its typing stops without an error.
+        TextWriter console = Console.Error;
         var errors = new StringWriter();
         Console.SetError(errors);
         Play.Type("clear");
+        Console.SetError(console);
         Assert.Empty(desktop.TerminalLines());
         Assert.Equal("", errors.ToString());
         Assert.False(StandIn.QuitCalled);
